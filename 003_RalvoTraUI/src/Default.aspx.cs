@@ -1,0 +1,11 @@
+namespace RalvoTra.UI {
+    using System;
+    using System.Web;
+    using System.Web.UI;
+    using System.Web.UI.HtmlControls;
+
+    public class _Default : System.Web.UI.Page {
+        protected void Page_Load(object sender, EventArgs e) {
+        }
+    }
+}
