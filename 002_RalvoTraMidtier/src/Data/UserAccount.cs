@@ -15,6 +15,10 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
+[assembly: EdmSchemaAttribute()]
+[assembly: EdmRelationshipAttribute("Data", "UserAccountPost", "UserAccount", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(RalvoTra.Midtier.Data.UserAccount), "Post", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(RalvoTra.Midtier.Data.Post))]
+[assembly: EdmRelationshipAttribute("Data", "FriendRequestRelation", "UserAccount", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(RalvoTra.Midtier.Data.UserAccount), "Friendship", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(RalvoTra.Midtier.Data.Friendship))]
+[assembly: EdmRelationshipAttribute("Data", "FriendConfirmationRelation", "UserAccount", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(RalvoTra.Midtier.Data.UserAccount), "Friendship", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(RalvoTra.Midtier.Data.Friendship))]
 
 namespace RalvoTra.Midtier.Data 
 {

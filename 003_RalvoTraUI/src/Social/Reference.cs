@@ -5,7 +5,7 @@ namespace RalvoTra.UI.Social {
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://torderix.com/")]
     public partial class PostData : object, System.ComponentModel.INotifyPropertyChanged {
         
-        private string authorField;
+        private UserInfo authorField;
         
         private Attachment pictureField;
         
@@ -17,9 +17,12 @@ namespace RalvoTra.UI.Social {
         
         private System.DateTime tsField;
         
+        private bool hasPictureField;
+        
+        private string detailsField;
+        
         private int idField;
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
-        public string Author {
+        public UserInfo Author {
             get {
                 return this.authorField;
             }
@@ -29,7 +32,6 @@ namespace RalvoTra.UI.Social {
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
         public Attachment Picture {
             get {
                 return this.pictureField;
@@ -40,7 +42,6 @@ namespace RalvoTra.UI.Social {
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
         public string selfEmail {
             get {
                 return this.selfEmailField;
@@ -51,7 +52,6 @@ namespace RalvoTra.UI.Social {
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
         public string Summary {
             get {
                 return this.summaryField;
@@ -62,7 +62,6 @@ namespace RalvoTra.UI.Social {
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
         public string Text {
             get {
                 return this.textField;
@@ -73,7 +72,6 @@ namespace RalvoTra.UI.Social {
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
         public System.DateTime Ts {
             get {
                 return this.tsField;
@@ -84,14 +82,33 @@ namespace RalvoTra.UI.Social {
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
-        public int Uid {
+        public int Id {
             get {
                 return this.idField;
             }
             set {
                 this.idField = value;
-                this.RaisePropertyChanged("Uid");
+                this.RaisePropertyChanged("Id");
+            }
+        }
+        
+        public bool HasPicture {
+            get {
+                return this.hasPictureField;
+            }
+            set {
+                this.hasPictureField = value;
+                this.RaisePropertyChanged("HasPicture");
+            }
+        }
+        
+        public string Details {
+            get {
+                return this.detailsField;
+            }
+            set {
+                this.detailsField = value;
+                this.RaisePropertyChanged("Details");
             }
         }
         
@@ -121,6 +138,18 @@ namespace RalvoTra.UI.Social {
         
         private System.Guid TaskIdField;
 
+        private System.DateTime currentDateField;
+        
+        private string errorField;
+        
+        private bool inProgressField;
+        
+        private double progressField;
+        
+        private int totalPostsField;
+        
+        private int totalUsersField;
+        
         [System.Xml.Serialization.XmlElementAttribute(Order = 0)]
         public string CancellationTs
         {
@@ -183,6 +212,72 @@ namespace RalvoTra.UI.Social {
             }
         }
         
+        [System.Xml.Serialization.XmlElementAttribute(Order=5)]
+        public System.DateTime CurrentDate {
+            get {
+                return this.currentDateField;
+            }
+            set {
+                this.currentDateField = value;
+                this.RaisePropertyChanged("CurrentDate");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public string Error {
+            get {
+                return this.errorField;
+            }
+            set {
+                this.errorField = value;
+                this.RaisePropertyChanged("Error");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        public bool InProgress {
+            get {
+                return this.inProgressField;
+            }
+            set {
+                this.inProgressField = value;
+                this.RaisePropertyChanged("InProgress");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        public double Progress {
+            get {
+                return this.progressField;
+            }
+            set {
+                this.progressField = value;
+                this.RaisePropertyChanged("Progress");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=9)]
+        public int TotalPosts {
+            get {
+                return this.totalPostsField;
+            }
+            set {
+                this.totalPostsField = value;
+                this.RaisePropertyChanged("TotalPosts");
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute(Order=10)]
+        public int TotalUsers {
+            get {
+                return this.totalUsersField;
+            }
+            set {
+                this.totalUsersField = value;
+                this.RaisePropertyChanged("TotalUsers");
+            }
+        }
+        
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
@@ -210,8 +305,18 @@ namespace RalvoTra.UI.Social {
         private string lastNameField;
         
         private string profilePictureField;
+        
+        private int idField;
+        
+        private string descriptionField;
+        
+        private bool isRegisteredField;
+        
+        private bool isFriendField;
+        
+        private bool isSelfField;
+        
 
-        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
         public string AboutMe {
             get {
                 return this.aboutMeField;
@@ -222,7 +327,6 @@ namespace RalvoTra.UI.Social {
             }
         }
 
-        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
         public string BackgroundPicture {
             get {
                 return this.backgroundPictureField;
@@ -233,7 +337,6 @@ namespace RalvoTra.UI.Social {
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute(Order=2)]
         public string Email {
             get {
                 return this.emailField;
@@ -244,7 +347,6 @@ namespace RalvoTra.UI.Social {
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute(Order=3)]
         public string FirstName {
             get {
                 return this.firstNameField;
@@ -255,7 +357,6 @@ namespace RalvoTra.UI.Social {
             }
         }
         
-        [System.Xml.Serialization.XmlElementAttribute(Order=4)]
         public string LastName {
             get {
                 return this.lastNameField;
@@ -266,7 +367,6 @@ namespace RalvoTra.UI.Social {
             }
         }
 
-        [System.Xml.Serialization.XmlElementAttribute(Order = 5)]
         public string ProfilePicture
         {
             get
@@ -277,6 +377,56 @@ namespace RalvoTra.UI.Social {
             {
                 this.profilePictureField = value;
                 this.RaisePropertyChanged("ProfilePicture");
+            }
+        }
+        
+        public int Id {
+            get {
+                return this.idField;
+            }
+            set {
+                this.idField = value;
+                this.RaisePropertyChanged("Id");
+            }
+        }
+        
+        public string Description {
+            get {
+                return this.descriptionField;
+            }
+            set {
+                this.descriptionField = value;
+                this.RaisePropertyChanged("Description");
+            }
+        }
+        
+        public bool IsRegistered {
+            get {
+                return this.isRegisteredField;
+            }
+            set {
+                this.isRegisteredField = value;
+                this.RaisePropertyChanged("IsRegistered");
+            }
+        }
+        
+        public bool IsFriend {
+            get {
+                return this.isFriendField;
+            }
+            set {
+                this.isFriendField = value;
+                this.RaisePropertyChanged("IsFriend");
+            }
+        }
+        
+        public bool IsSelf {
+            get {
+                return this.isSelfField;
+            }
+            set {
+                this.isSelfField = value;
+                this.RaisePropertyChanged("IsSelf");
             }
         }
         
@@ -358,60 +508,6 @@ namespace RalvoTra.UI.Social {
         }
     }
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.17929")]
-    [System.SerializableAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://torderix.com/")]
-    public partial class Attachment : object, System.ComponentModel.INotifyPropertyChanged {
-        
-        private byte[] fileContentsField;
-        
-        private int fileSizeField;
-        
-        private string mimeTypeField;
-        [System.Xml.Serialization.XmlElementAttribute("FileContents", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=0)]
-        public byte[] FileContents {
-            get {
-                return this.fileContentsField;
-            }
-            set {
-                this.fileContentsField = value;
-                this.RaisePropertyChanged("FileContents");
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute("FileSize", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=1)]
-        public int FileSize {
-            get {
-                return this.fileSizeField;
-            }
-            set {
-                this.fileSizeField = value;
-                this.RaisePropertyChanged("FileSize");
-            }
-        }
-        
-        [System.Xml.Serialization.XmlElementAttribute("MimeType", Form=System.Xml.Schema.XmlSchemaForm.Unqualified, Order=2)]
-        public string MimeType {
-            get {
-                return this.mimeTypeField;
-            }
-            set {
-                this.mimeTypeField = value;
-                this.RaisePropertyChanged("MimeType");
-            }
-        }
-        
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
-        
-        protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
-            if ((propertyChanged != null)) {
-                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
-            }
-        }
-    }
-    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.17929")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Xml.Serialization.XmlIncludeAttribute(typeof(Friendship[]))]
@@ -423,6 +519,13 @@ namespace RalvoTra.UI.Social {
     public partial class StructuralObject : object, System.ComponentModel.INotifyPropertyChanged {
         
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+        
+        protected void RaisePropertyChanged(string propertyName) {
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
+            if ((propertyChanged != null)) {
+                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
+            }
+        }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.17929")]
