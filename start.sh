@@ -1,0 +1,13 @@
+#!/usr/bin/env bash
+# Starts PostgreSQL, applies the midtier's schema, and serves the UI at / and the midtier at /Midtier
+# on http://localhost:8080/ with xsp4 (the copy that stubs/xsp builds). Run it as root after the build.
+set -eu
+cd "$(dirname "$0")"
+top=$(pwd)
+pg_ctlcluster 15 main start 2>/dev/null || true
+until pg_isready -q; do sleep 1; done
+su postgres -c "createuser ralvotra; createdb -O ralvotra ralvotra; psql -qc \"ALTER ROLE ralvotra PASSWORD 'ralvotra'\"" >/dev/null 2>&1 || true
+PGPASSWORD=ralvotra psql -q -h localhost -U ralvotra ralvotra -f 002_RalvoTraMidtier/src/App_Data/schema.sql
+bash stubs/xsp/build.sh
+MONO_PATH=$top/stubs/xsp/out exec mono stubs/xsp/out/xsp4.exe --port 8080 --nonstop \
+  --applications "/:$top/003_RalvoTraUI/src,/Midtier:$top/002_RalvoTraMidtier/src"
