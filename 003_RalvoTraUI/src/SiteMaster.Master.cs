@@ -15,6 +15,20 @@ namespace RalvoTra.UI {
         protected Menu NavigationMenu;
         protected ContentPlaceHolder MainContent;
 
+        protected override void OnInit(EventArgs e) {
+            base.OnInit(e);
+            MainContent.ClientIDMode = ClientIDMode.Static;
+            SetPredictable(MainContent);
+        }
+
+        private void SetPredictable(Control parent) {
+            foreach (Control c in parent.Controls) {
+                if (c.ClientIDMode == ClientIDMode.Inherit)
+                    c.ClientIDMode = ClientIDMode.Predictable;
+                SetPredictable(c);
+            }
+        }
+
         protected void Page_Load(object sender, EventArgs e) {
             IPrincipal p = HttpContext.Current.User;
             UserInfo user = null;

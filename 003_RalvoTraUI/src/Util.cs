@@ -10,7 +10,7 @@ namespace RalvoTra.UI {
                 uri.Query = "U=" + user.Id;
                 string displayName = user.FirstName + " " + user.LastName;
                 uri.Path = uri.Path + "Secure/" + page + ".aspx";
-                return string.Format("<a onclick=\"showUserPopupDialog(this); return false;\" title=\"{1}\">{2}</a>",
+                return string.Format("<a href=\"{0}\" onclick=\"showUserPopupDialog(this); return false;\" title=\"{1}\">{2}</a>",
                                         uri.ToString(), srv.HtmlEncode(user.Description), srv.HtmlEncode(displayName));
             }
         }

@@ -1,0 +1,1 @@
+<%@ Application Inherits="RalvoTra.UI.Global" Language="C#" %>
