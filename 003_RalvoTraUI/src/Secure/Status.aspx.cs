@@ -23,8 +23,6 @@ namespace RalvoTra.UI.Secure {
 
         protected void Page_Load(object sender, EventArgs e) {
             Form.Enctype = "multipart/form-data";
-            if (IsPostBack)
-                return;
             string other = Request["U"];
             Self.Visible = other == null;
             Other.Visible = other != null;
