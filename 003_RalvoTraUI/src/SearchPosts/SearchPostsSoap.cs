@@ -17,11 +17,13 @@ namespace RalvoTra.UI.SearchPosts
     [GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class SearchPostsSoapClient : ClientBase<SearchPostsSoap>, SearchPostsSoap
     {
+        static SearchPostsSoap shared;
+
         public SearchPostsSoapClient() {
         }
 
         public PostData[] Find(string query, int first, int count) {
-            return base.Channel.Find(query, first, count);
+            lock (SocialSoapClient.Calls) return SocialSoapClient.Share(ref shared).Find(query, first, count);
         }
     }
 

@@ -7,79 +7,97 @@ namespace RalvoTra.UI.Social
     [GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class SocialSoapClient : ClientBase<SocialSoap>, SocialSoap
     {
+        /// <summary>
+        /// Under Mono each new channel generates new XmlSerializer assemblies for its calls, which
+        /// piles up and crashes the process, so all clients hand their calls, one at a time, to one
+        /// channel, made anew when it faults.
+        /// </summary>
+        internal static readonly object Calls = new object();
+        static SocialSoap shared;
+
+        static SocialSoap Shared {
+            get { return Share(ref shared); }
+        }
+
+        internal static T Share<T>(ref T channel) where T : class {
+            if (channel == null || ((ICommunicationObject)channel).State == CommunicationState.Faulted)
+                channel = new ChannelFactory<T>("*").CreateChannel();
+            return channel;
+        }
+
         public SocialSoapClient() {
         }
         
         public string Test() {
-            return base.Channel.Test();
+            lock (Calls) return Shared.Test();
         }
 
         public Attachment GetPostPicture(int id) {
-            return base.Channel.GetPostPicture(id);
+            lock (Calls) return Shared.GetPostPicture(id);
         }
 
         public bool LogIn(string email, string password) {
-            return base.Channel.LogIn(email, password);
+            lock (Calls) return Shared.LogIn(email, password);
         }
 
         public string Register(string email, string password, string firstName, string lastName, string aboutMe) {
-            return base.Channel.Register(email, password, firstName, lastName, aboutMe);
+            lock (Calls) return Shared.Register(email, password, firstName, lastName, aboutMe);
         }
 
         public UserInfo Update(string email, string password, string firstName, string lastName, string aboutMe) {
-            return base.Channel.Update(email, password, firstName, lastName, aboutMe);
+            lock (Calls) return Shared.Update(email, password, firstName, lastName, aboutMe);
         }
 
         public string ResetPassword(string email) {
-            return base.Channel.ResetPassword(email);
+            lock (Calls) return Shared.ResetPassword(email);
         }
 
         public UserInfo GetUserByEmail(string email) {
-            return base.Channel.GetUserByEmail(email);
+            lock (Calls) return Shared.GetUserByEmail(email);
         }
 
         public UserInfo GetUserById(string selfEmail, int id) {
-            return base.Channel.GetUserById(selfEmail, id);
+            lock (Calls) return Shared.GetUserById(selfEmail, id);
         }
 
         public Friendship GetFriendship(string selfEmail, int otherId) {
-            return base.Channel.GetFriendship(selfEmail, otherId);
+            lock (Calls) return Shared.GetFriendship(selfEmail, otherId);
         }
 
         public UserInfo[] GetFriends(string selfEmail, int otherId) {
-            return base.Channel.GetFriends(selfEmail, otherId);
+            lock (Calls) return Shared.GetFriends(selfEmail, otherId);
         }
 
         public void Friend(string selfEmail, int otherId) {
-            base.Channel.Friend(selfEmail, otherId);
+            lock (Calls) Shared.Friend(selfEmail, otherId);
         }
 
         public void UnFriend(string selfEmail, int otherId) {
-            base.Channel.UnFriend(selfEmail, otherId);
+            lock (Calls) Shared.UnFriend(selfEmail, otherId);
         }
 
         public void Post(string selfEmail, string summary, string text, Attachment pic) {
-            base.Channel.Post(selfEmail, summary, text, pic);
+            lock (Calls) Shared.Post(selfEmail, summary, text, pic);
         }
 
         public PostData[] GetPosts(int id, int n, int p) {
-            return base.Channel.GetPosts(id, n, p);
+            lock (Calls) return Shared.GetPosts(id, n, p);
         }
 
         public PostData[] GetFriendFeed(string selfEmail, int n, int p) {
-            return base.Channel.GetFriendFeed(selfEmail, n, p);
+            lock (Calls) return Shared.GetFriendFeed(selfEmail, n, p);
         }
 
         public Friendship[] GetFriendRequests(string selfEmail) {
-            return base.Channel.GetFriendRequests(selfEmail);
+            lock (Calls) return Shared.GetFriendRequests(selfEmail);
         }
 
         public void Seed(bool clear, int regsPerDay, int postsPerUser, int friendsPerUser, System.DateTime start, System.DateTime end) {
-            base.Channel.Seed(clear, regsPerDay, postsPerUser, friendsPerUser, start, end);
+            lock (Calls) Shared.Seed(clear, regsPerDay, postsPerUser, friendsPerUser, start, end);
         }
 
         public SeedBackgroundStatus GetSeedProgress() {
-            return base.Channel.GetSeedProgress();
+            lock (Calls) return Shared.GetSeedProgress();
         }
     }
 }
