@@ -52,6 +52,16 @@ namespace RalvoTra.Tests
         }
 
         [Fact]
+        public void ManyClientsCallingAtOnceKeepTheProcessAlive()
+        {
+            System.Threading.Tasks.Parallel.For(0, 300, new System.Threading.Tasks.ParallelOptions { MaxDegreeOfParallelism = 8 }, i =>
+            {
+                using (var soap = new SocialSoapClient())
+                    Assert.False(soap.GetUserByEmail("nobody@test.example").IsRegistered);
+            });
+        }
+
+        [Fact]
         public void FriendshipsAreRequestedConfirmedAndRemoved()
         {
             using (var soap = new SocialSoapClient())
