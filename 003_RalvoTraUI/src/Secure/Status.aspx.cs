@@ -22,7 +22,6 @@ namespace RalvoTra.UI.Secure {
         }
 
         protected void Page_Load(object sender, EventArgs e) {
-            Form.Enctype = "multipart/form-data";
             string other = Request["U"];
             Self.Visible = other == null;
             Other.Visible = other != null;
