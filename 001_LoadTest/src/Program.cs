@@ -41,7 +41,7 @@ namespace LoadTest
             session.Terminated += ( sender, e ) => done.TrySetResult( false );
             session.Web.DocumentCompleted += ( sender, e ) =>
             {
-                if ( !session.Active || done.Task.IsCompleted )
+                if ( !session.Active )
                     return;
                 step = step.Next( session );
                 if ( step == null )
