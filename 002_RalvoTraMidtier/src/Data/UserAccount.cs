@@ -335,14 +335,15 @@ namespace RalvoTra.Midtier.Data
             Image thumbnail;
 
             // Scale never exceeds 1, so small pictures keep their size. Landscape images are first
-            // fit to 320 wide, portrait and square ones to 240 high: 640x480 gives 0.5 and
-            // 320x240, 200x300 gives 0.8 and 160x240, and 400x400 gives 0.6 and 240x240.
+            // fit to 320 wide, then to 240 high if still taller, portrait and square ones to 240
+            // high: 640x480 gives 0.5 and 320x240, 400x350 gives 0.69 and 274x240, 200x300 gives 0.8
+            // and 160x240, and 400x400 gives 0.6 and 240x240.
             double scale = 1.0;
             if(full_size_image.Width > full_size_image.Height)
             {
                 if (full_size_image.Width > 320)
                     scale = 320.0 / full_size_image.Width;
-                else if (full_size_image.Height > 240)
+                if (full_size_image.Height * scale > 240)
                     scale = 240.0 / full_size_image.Height;
             }
             else if (full_size_image.Height > 240)
@@ -355,7 +356,9 @@ namespace RalvoTra.Midtier.Data
             // Neither an abort callback nor callback data is used, so null and IntPtr.Zero are
             // passed.
             thumbnail = full_size_image.GetThumbnailImage(width, height, null, IntPtr.Zero);
+            full_size_image.Dispose();
 
+            using (thumbnail)
             using (MemoryStream ms = new MemoryStream())
             {
                 // The output is JPEG whatever the input format was, so the name keeps the original
