@@ -90,8 +90,8 @@ namespace RalvoTra.UI.Social {
         }
 
         public void FromPicture(string filename, System.IO.Stream data) {
-            System.Drawing.Image img = System.Drawing.Image.FromStream(data);
-            img = img.GetThumbnailImage(320, 200, null, System.IntPtr.Zero);
+            using (System.Drawing.Image full = System.Drawing.Image.FromStream(data))
+            using (System.Drawing.Image img = full.GetThumbnailImage(320, 200, null, System.IntPtr.Zero))
             using (System.IO.MemoryStream mem = new System.IO.MemoryStream()) {
                 img.Save(mem, System.Drawing.Imaging.ImageFormat.Jpeg);
                 mem.Flush();
