@@ -63,7 +63,7 @@ namespace RalvoTra.UI {
             return string.Format("{0} version {2}.{3}.{4} <a href=\"http://www.torderix.com\" target=_blank>{1}</a>",
                     GetAttr<AssemblyTitleAttribute>(assembly, t => t.Title, "RalvoTra Demo App"),
                     GetAttr<AssemblyCopyrightAttribute>(assembly, t => t.Copyright, "TordeRix Consulting LLC"),
-                    name.Version.Major, name.Version.Minor, name.Version.Revision);
+                    name.Version.Major, name.Version.Minor, name.Version.Build);
         }
     }
 }
