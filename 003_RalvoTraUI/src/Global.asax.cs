@@ -14,6 +14,7 @@ namespace RalvoTra.UI {
 
         private void Application_Error(object sender, EventArgs e) {
             HttpContext context = HttpContext.Current;
+            context.Response.StatusCode = 500;
             context.Response.Write("Oops. Something went wrong. Please try again later, we are working on fixing it.");
             context.Server.ClearError();
         }
