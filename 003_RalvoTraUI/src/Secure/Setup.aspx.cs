@@ -50,9 +50,14 @@ namespace RalvoTra.UI.Secure {
 
         protected void SeedDatabase(object sender, EventArgs a) {
             using (var soap = new RalvoTra.UI.Social.SocialSoapClient()) {
-                soap.Seed(FClearDatabase.Checked,
-                            int.Parse(FRegsPerDay.Text), int.Parse(FPostsPerDay.Text), int.Parse(FFriendsPerDay.Text),
-                            DateTime.Parse(FStartDate.Text), DateTime.Parse(FEndDate.Text));
+                try {
+                    soap.Seed(FClearDatabase.Checked,
+                                int.Parse(FRegsPerDay.Text), int.Parse(FPostsPerDay.Text), int.Parse(FFriendsPerDay.Text),
+                                DateTime.Parse(FStartDate.Text), DateTime.Parse(FEndDate.Text));
+                } catch (FormatException e) {
+                    Error.Text = Server.HtmlEncode(e.Message);
+                    return;
+                }
                 Response.Redirect(Request.Url.AbsoluteUri);
             }
         }
