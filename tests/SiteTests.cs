@@ -123,6 +123,7 @@ namespace RalvoTra.Tests
 
             Open(b, "Secure/Status.aspx");
             Assert.Contains("Alice Tester", Links(b));
+            Assert.Contains(b.Web.Document.GetElementsByTagName("a"), l => l.InnerText == "Alice Tester" && l.GetAttribute("href").EndsWith("/Secure/Status.aspx?U=" + aId));
             Wait(b, s => Confirm(s).InvokeMember("click"));
             Assert.Null(Confirm(b));
             Assert.NotNull(b.Web.Document.GetElementsByTagName("b").FirstOrDefault(e => e.InnerText == "Sunny day"));
