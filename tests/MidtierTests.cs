@@ -21,8 +21,6 @@ namespace RalvoTra.Tests
             return Guid.NewGuid().ToString("N") + "@test.example";
         }
 
-
-
         [Fact]
         public void AccountsRegisterLogInResetAndUpdate()
         {
