@@ -7,7 +7,7 @@ top=$(pwd)
 pg_ctlcluster 15 main start 2>/dev/null || true
 until pg_isready -q; do sleep 1; done
 su postgres -c "createuser ralvotra; createdb -O ralvotra ralvotra; psql -qc \"ALTER ROLE ralvotra PASSWORD 'ralvotra'\"" >/dev/null 2>&1 || true
-PGOPTIONS=--client-min-messages=warning PGPASSWORD=ralvotra psql -q -h localhost -U ralvotra ralvotra -f 002_RalvoTraMidtier/src/App_Data/schema.sql
+PGOPTIONS=--client-min-messages=warning PGPASSWORD=ralvotra psql -q -h localhost -U ralvotra ralvotra -f RalvoTraMidtier/src/App_Data/schema.sql
 bash stubs/xsp/build.sh
 MONO_PATH=$top/stubs/xsp/out exec mono stubs/xsp/out/xsp4.exe --port 8080 --nonstop \
-  --applications "/:$top/003_RalvoTraUI/src,/Midtier:$top/002_RalvoTraMidtier/src"
+  --applications "/:$top/RalvoTraUI/src,/Midtier:$top/RalvoTraMidtier/src"

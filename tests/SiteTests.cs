@@ -159,7 +159,7 @@ namespace RalvoTra.Tests
             string email = MidtierTests.NewEmail(), word = Guid.NewGuid().ToString("N");
             Session session = LogIn(email, "Dora");
             var pic = new Attachment();
-            using (var png = System.IO.File.OpenRead("../../../../002_RalvoTraMidtier/src/App_Data/Seed/sea.png"))
+            using (var png = System.IO.File.OpenRead("../../../../RalvoTraMidtier/src/App_Data/Seed/sea.png"))
                 pic.FromPicture("sea.png", png);
             using (var soap = new SocialSoapClient())
                 soap.Post(email, "Found " + word, "with a picture", pic);
