@@ -6,8 +6,8 @@ namespace LoadTest
 {
     public class FriendUnfriend : Scenario
     {
-        protected Step accept1;
-        protected Step accept2;
+        protected Step checkRequests;
+        protected Step confirm;
         protected Step browse;
         protected Step friend;
         protected Step unfriend;
@@ -23,46 +23,41 @@ namespace LoadTest
 
         public FriendUnfriend()
         {
-            var s1 = new Step("Check for friend requests");
-            s1.OnAction = s => s.Web.Navigate(new Uri(s.Data.Target, "Secure/Status.aspx"));
-            s1.OnNext = s => FindConfirmButtons(s) != null ? accept2 : browse;
-            FirstStep = accept1 = s1;
+            FirstStep = checkRequests = new Step("Check for friend requests");
+            checkRequests.OnAction = s => s.Web.Navigate(new Uri(s.Data.Target, "Secure/Status.aspx"));
+            checkRequests.OnNext = s => FindConfirmButtons(s) != null ? confirm : browse;
 
-            var s1b = new Step("Confirm a friend");
-            s1b.OnAction = s =>
+            confirm = new Step("Confirm a friend");
+            confirm.OnAction = s =>
             {
                 var b = FindConfirmButtons(s);
                 if (b != null) b.InvokeMember("click");
             };
-            s1b.OnNext = s => FindConfirmButtons(s) != null ? accept2 : browse;
-            this.accept2 = s1b;
+            confirm.OnNext = s => FindConfirmButtons(s) != null ? confirm : browse;
 
-            var s2 = new Step("Edit friendship");
-            s2.OnAction = s => s.Web.Navigate(new Uri(s.Data.Target, "Secure/Status.aspx?U=" + this.Id));
-            s2.OnNext = s =>
+            browse = new Step("Edit friendship");
+            browse.OnAction = s => s.Web.Navigate(new Uri(s.Data.Target, "Secure/Status.aspx?U=" + this.Id));
+            browse.OnNext = s =>
             {
                 if (!String.IsNullOrEmpty(s.GetValue("MainContent_Friend"))) return friend;
                 if (!String.IsNullOrEmpty(s.GetValue("MainContent_Unfriend"))) return unfriend;
                 return NextScenario;
             };
-            browse = s2;
 
-            var s3 = new Step("Friend");
-            s3.OnAction = s =>
+            friend = new Step("Friend");
+            friend.OnAction = s =>
             {
                 s.Click("MainContent_Friend");
             };
-            s3.OnNext = s => NextScenario;
-            friend = s3;
+            friend.OnNext = s => NextScenario;
 
 
-            var s4 = new Step("Unfriend");
-            s4.OnAction = s =>
+            unfriend = new Step("Unfriend");
+            unfriend.OnAction = s =>
             {
                 s.Click("MainContent_Unfriend");
             };
-            s4.OnNext = s => NextScenario;
-            unfriend = s4;
+            unfriend.OnNext = s => NextScenario;
         }
     }
 }
