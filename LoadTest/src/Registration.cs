@@ -8,8 +8,8 @@ namespace LoadTest
         protected Step start;
         protected Step login;
         protected Step register;
-        protected Step register2;
-        protected Step register3;
+        protected Step enterRegistration;
+        protected Step cancelRegistration;
         protected Step resetPassword;
 
         public Registration()
@@ -42,10 +42,10 @@ namespace LoadTest
                 {
                     s.Click( "MainContent_register" );
                 },
-                OnNext = s => register2
+                OnNext = s => enterRegistration
             };
 
-            register2 = new Step( "Enter registration data" ) {
+            enterRegistration = new Step( "Enter registration data" ) {
                 OnAction = s =>
                 {
                     s.TypeText( "MainContent_Email", s.Data.Email );
@@ -59,7 +59,7 @@ namespace LoadTest
                 {
                     String error = s.GetText( "MainContent_ErrorMessage" );
                     if ( error.Contains( "User with this e-mail address already exists." ) )
-                        return register3;
+                        return cancelRegistration;
                     else
                     {
                         if ( !String.IsNullOrEmpty( error ) )
@@ -69,7 +69,7 @@ namespace LoadTest
                 }
             };
 
-            register3 = new Step( "User already exists. Reset password instead" ) {
+            cancelRegistration = new Step( "User already exists. Reset password instead" ) {
                 OnAction = s => s.Click( "MainContent_btnCancel" ),
                 OnNext = s => resetPassword
             };
