@@ -34,7 +34,6 @@ namespace RalvoTra.UI {
             UserInfo user = null;
 
             if (p != null && p.Identity != null && !string.IsNullOrEmpty(p.Identity.Name)) {
-                string userName = p.Identity.Name;
                 using (var soap = new RalvoTra.UI.Social.SocialSoapClient()) {
                     user = soap.GetUserByEmail(p.Identity.Name);
                     if (!user.IsRegistered) {

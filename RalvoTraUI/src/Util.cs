@@ -5,14 +5,12 @@ namespace RalvoTra.UI {
 
     public class Util {
         internal static string GetUserLink(UriBuilder uri, UserInfo user, string page) {
-            using (var soap = new RalvoTra.UI.Social.SocialSoapClient()) {
-                HttpServerUtility srv = HttpContext.Current.Server;
-                uri.Query = "U=" + user.Id;
-                string displayName = user.FirstName + " " + user.LastName;
-                uri.Path = uri.Path + "Secure/" + page + ".aspx";
-                return string.Format("<a href=\"{0}\" onclick=\"showUserPopupDialog(this); return false;\" title=\"{1}\">{2}</a>",
-                                        uri.ToString(), srv.HtmlEncode(user.Description), srv.HtmlEncode(displayName));
-            }
+            HttpServerUtility srv = HttpContext.Current.Server;
+            uri.Query = "U=" + user.Id;
+            string displayName = user.FirstName + " " + user.LastName;
+            uri.Path = uri.Path + "Secure/" + page + ".aspx";
+            return string.Format("<a href=\"{0}\" onclick=\"showUserPopupDialog(this); return false;\" title=\"{1}\">{2}</a>",
+                                    uri.ToString(), srv.HtmlEncode(user.Description), srv.HtmlEncode(displayName));
         }
 
         internal static string GetDuration(TimeSpan timeSpan) {
